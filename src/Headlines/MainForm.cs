@@ -176,11 +176,12 @@ namespace Headlines
             // overwriting its fields afterward leaves earlier entries unchanged.
             Headline news = new Headline();
             String strTitle = "";
+            XmlTextReader reader = null;
 
             try
             {
                 // The string is treated as a URL, so XmlTextReader downloads the feed itself.
-                XmlTextReader reader = new XmlTextReader(xml);
+                reader = new XmlTextReader(xml);
                 reader.DtdProcessing = DtdProcessing.Ignore;
 
                 while (reader.Read())
@@ -239,6 +240,15 @@ namespace Headlines
                 // and the category is cut short. The return value is ignored by the only caller.
                 return false;
             }
+            finally
+            {
+                // Closing hands the feed's connection back; left open, the fetches of later rounds
+                // wait for a free connection without end.
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+            }
 
             return true;
         }
@@ -252,8 +262,8 @@ namespace Headlines
             // again. b_Start_Click restarts the timer and shows a headline at once.
             if (mNewsHeadline.Count == 0)
             {
-                // This stop must come before the refill, since b_Start_Click calls this handler
-                // again. If nothing comes back, that call re-enters b_Start_Click.
+                // This stop must come before the refill, since b_Start_Click restarts the timer and
+                // calls this handler again only when something came back.
                 temporderTimer.Stop();
                 b_Start_Click(null, null);
                 return;
@@ -559,8 +569,12 @@ namespace Headlines
             // The Designer sets 10000 ms, but this interval overrides it with 60000 ms (one
             // minute) between headlines.
             temporderTimer.Start();
-            // Shows the first headline straight away instead of waiting a minute.
-            temporderTimer_Tick(null, null);
+            // Shows the first headline straight away instead of waiting a minute. With nothing
+            // fetched, the timer tries again at its next tick.
+            if (mNewsHeadline.Count > 0)
+            {
+                temporderTimer_Tick(null, null);
+            }
         }
 
         //
@@ -665,9 +679,8 @@ namespace Headlines
                 return;
             }
 
-            // Exits only when the updater process started. Environment.Exit skips the SaveSettings
-            // call after Application.Run in Main.
-            System.Environment.Exit(0);                    //終了
+            // Closes only when the updater process started, so Main saves the settings as on 終了.
+            Close();                    //終了
         }
     }     //class MainForm
 }         //namespace Headlines

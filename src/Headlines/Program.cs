@@ -26,8 +26,7 @@ namespace Headlines
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
 
-            // Saved only after a normal close, since Environment.Exit in the update path skips
-            // this line.
+            // Saved once the window is closed, by 終了 or by the update path.
             Current.SaveSettings();
         }
     }
