@@ -91,6 +91,19 @@ namespace Headlines.Tests
             settings.SaveSettings();
         }
 
+        // Saves the reader mode, with only the named categories checked.
+        internal static void Categories(int readerMode, params string[] keys)
+        {
+            Saved(s =>
+            {
+                s.ReaderMode = readerMode;
+                s.DomesticEnabled = keys.Contains("domestic") ? 1 : 0;
+                s.WorldEnabled = keys.Contains("world") ? 1 : 0;
+                s.EconomyEnabled = keys.Contains("economy") ? 1 : 0;
+                s.EntertainmentEnabled = s.SportsEnabled = s.ComputerEnabled = s.ScienceEnabled = s.LocalEnabled = 0;
+            });
+        }
+
         internal static UserSettings Loaded()
         {
             UserSettings settings = new UserSettings();

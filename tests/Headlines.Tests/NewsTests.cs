@@ -16,19 +16,6 @@ namespace Headlines.Tests
             "海外ニュース\r\n 短いURLが人気\r\nURLを短くする。"
         };
 
-        // Only the named categories checked, and nothing read aloud unless the test says so.
-        static void Categories(int readerMode, params string[] keys)
-        {
-            Saved(s =>
-            {
-                s.ReaderMode = readerMode;
-                s.DomesticEnabled = keys.Contains("domestic") ? 1 : 0;
-                s.WorldEnabled = keys.Contains("world") ? 1 : 0;
-                s.EconomyEnabled = keys.Contains("economy") ? 1 : 0;
-                s.EntertainmentEnabled = s.SportsEnabled = s.ComputerEnabled = s.ScienceEnabled = s.LocalEnabled = 0;
-            });
-        }
-
         [Fact]
         public void StartShowsEachHeadlineOnceAMinuteThenFetchesAgain()
         {

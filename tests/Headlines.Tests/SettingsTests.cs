@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,30 +10,26 @@ namespace Headlines.Tests
     {
         static readonly string[] boxes = { "chk_domestic", "chk_world", "chk_economy", "chk_entertainment", "chk_sports", "chk_computer", "chk_science", "chk_local" };
 
-        bool[] Checked()
+        // What a start shows: the reader combo's index, then 自動開始 and the eight category boxes
+        // as 1 or 0.
+        string StartAndRead()
         {
-            return boxes.Select(name => Find<CheckBox>(name).Checked).ToArray();
+            string shown = null;
+            Run(() =>
+            {
+                shown = Find<ComboBox>("cmb_Reader").SelectedIndex + " " +
+                    String.Concat(new[] { "chk_Auto" }.Concat(boxes).Select(name => Find<CheckBox>(name).Checked ? 1 : 0));
+                Click("b_end");
+            });
+            return shown;
         }
 
         [Fact]
         public void StartRestoresTheSavedSettings()
         {
             Saved(s => { s.ReaderMode = 2; s.AutoStart = 1; s.WorldEnabled = 0; s.SportsEnabled = 0; s.LocalEnabled = 0; });
-            int reader = -1;
-            bool auto = false;
-            bool[] categories = null;
 
-            Run(() =>
-            {
-                reader = Find<ComboBox>("cmb_Reader").SelectedIndex;
-                auto = Find<CheckBox>("chk_Auto").Checked;
-                categories = Checked();
-                Click("b_end");
-            });
-
-            Assert.Equal(2, reader);
-            Assert.True(auto);
-            Assert.Equal(new[] { true, false, true, true, false, true, true, false }, categories);
+            Assert.Equal("2 110110110", StartAndRead());
             Assert.Empty(Boxes);
         }
 
@@ -58,20 +55,7 @@ namespace Headlines.Tests
                 Click("b_end");
             });
 
-            int reader = -1;
-            bool auto = false;
-            bool[] categories = null;
-            Run(() =>
-            {
-                reader = Find<ComboBox>("cmb_Reader").SelectedIndex;
-                auto = Find<CheckBox>("chk_Auto").Checked;
-                categories = Checked();
-                Click("b_end");
-            });
-
-            Assert.Equal(0, reader);
-            Assert.True(auto);
-            Assert.Equal(new[] { true, true, false, true, true, true, true, true }, categories);
+            Assert.Equal("0 111011111", StartAndRead());
         }
 
         [Fact]

@@ -8,12 +8,7 @@ namespace Headlines.Tests
         // Starts with only the world category, whose one headline holds "URL", and presses 開始.
         string StartWithReader(int readerMode)
         {
-            Saved(s =>
-            {
-                s.ReaderMode = readerMode;
-                s.DomesticEnabled = s.EconomyEnabled = s.EntertainmentEnabled = s.SportsEnabled = 0;
-                s.ComputerEnabled = s.ScienceEnabled = s.LocalEnabled = 0;
-            });
+            Categories(readerMode, "world");
             string shown = null;
             Run(() =>
             {
