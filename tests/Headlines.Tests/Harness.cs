@@ -157,6 +157,19 @@ namespace Headlines.Tests
             Find<Button>(button).PerformClick();
         }
 
+        // Runs the program, presses 開始, and returns what the window then shows.
+        protected string PressStart()
+        {
+            string shown = null;
+            Run(() =>
+            {
+                Click("b_Start");
+                shown = News;
+                Click("b_end");
+            });
+            return shown;
+        }
+
         // One tick of the timer that shows the next headline each minute.
         protected void Tick()
         {

@@ -68,16 +68,8 @@ namespace Headlines.Tests
         public void BrokenFeedLeavesTheOtherCategories()
         {
             Categories(0, "world", "economy");
-            string shown = null;
 
-            Run(() =>
-            {
-                Click("b_Start");
-                shown = News;
-                Click("b_end");
-            });
-
-            Assert.Equal(domesticAndWorld[2], shown);
+            Assert.Equal(domesticAndWorld[2], PressStart());
         }
 
         [Fact]
@@ -110,18 +102,13 @@ namespace Headlines.Tests
             {
                 startEnabled = Find<Button>("b_Start").Enabled;
                 DateTime until = DateTime.Now.AddSeconds(5);
-                System.Windows.Forms.Timer wait = new System.Windows.Forms.Timer();
-                wait.Interval = 50;
-                wait.Tick += delegate
+                while (News != domesticAndWorld[2] && DateTime.Now < until)
                 {
-                    if (News == domesticAndWorld[2] || DateTime.Now > until)
-                    {
-                        wait.Dispose();
-                        shown = News;
-                        Click("b_end");
-                    }
-                };
-                wait.Start();
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                shown = News;
+                Click("b_end");
             });
 
             Assert.False(startEnabled);

@@ -9,14 +9,7 @@ namespace Headlines.Tests
         string StartWithReader(int readerMode)
         {
             Categories(readerMode, "world");
-            string shown = null;
-            Run(() =>
-            {
-                Click("b_Start");
-                shown = News;
-                Click("b_end");
-            });
-            return shown;
+            return PressStart();
         }
 
         [Fact]
