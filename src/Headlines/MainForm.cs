@@ -332,19 +332,28 @@ namespace Headlines
             // まずWebにアクセスする
             //
             WebClient wc = new WebClient();
+            Stream strm = null;
+            StreamReader sr = null;
 
-            // This is a blocking download on the UI thread, and a network error here is not
-            // caught.
-            Stream strm = wc.OpenRead(news.Url);
+            // This is a blocking download on the UI thread. When the page can't be had, the
+            // summary stays empty, as when neither marker is found.
+            try
+            {
+                strm = wc.OpenRead(news.Url);
 
-            // 文字コードをセットする
-            Encoding enc = Encoding.GetEncoding("EUC-JP");
+                // 文字コードをセットする
+                Encoding enc = Encoding.GetEncoding("EUC-JP");
 
-            // 文字コードを指定してStreamReaderを作る
-            StreamReader sr = new StreamReader(strm, enc);
+                // 文字コードを指定してStreamReaderを作る
+                sr = new StreamReader(strm, enc);
 
-            // 取り出した文字列をコンテンツに格納
-            content = sr.ReadToEnd();
+                // 取り出した文字列をコンテンツに格納
+                content = sr.ReadToEnd();
+            }
+            catch
+            {
+                content = "";
+            }
 
             //
             // 変換
@@ -422,8 +431,14 @@ namespace Headlines
             //
             // 終わり
             //
-            sr.Close();
-            strm.Close();
+            if (sr != null)
+            {
+                sr.Close();
+            }
+            if (strm != null)
+            {
+                strm.Close();
+            }
 
             // Output format: "<label>ニュース", a line break, a space and the title, then a line break
             // and the summary. For example: "国内ニュース\r\n 見出し\r\n本文".

@@ -307,9 +307,9 @@ namespace Headlines
             if (sapiUseFlag == true)
             {
                 // Async means the call returns immediately. Purge cuts off any text still being
-                // spoken. IsXML makes SAPI parse the text as markup, so characters such as "<" or
-                // "&" in a headline can affect what is spoken.
-                const SpeechVoiceSpeakFlags SVSFlagsAsync = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsXML;
+                // spoken. IsNotXML keeps SAPI from parsing the text as markup, so characters such
+                // as "<" or "&" in a headline are spoken as they stand.
+                const SpeechVoiceSpeakFlags SVSFlagsAsync = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsNotXML;
 
                 try
                 {

@@ -11,7 +11,8 @@ namespace SpeechLib
     {
         SVSFlagsAsync = 1,
         SVSFPurgeBeforeSpeak = 2,
-        SVSFIsXML = 8
+        SVSFIsXML = 8,
+        SVSFIsNotXML = 16
     }
 
     public class SpObjectToken

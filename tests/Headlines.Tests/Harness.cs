@@ -100,7 +100,8 @@ namespace Headlines.Tests
                 s.DomesticEnabled = keys.Contains("domestic") ? 1 : 0;
                 s.WorldEnabled = keys.Contains("world") ? 1 : 0;
                 s.EconomyEnabled = keys.Contains("economy") ? 1 : 0;
-                s.EntertainmentEnabled = s.SportsEnabled = s.ComputerEnabled = s.ScienceEnabled = s.LocalEnabled = 0;
+                s.SportsEnabled = keys.Contains("sports") ? 1 : 0;
+                s.EntertainmentEnabled = s.ComputerEnabled = s.ScienceEnabled = s.LocalEnabled = 0;
             });
         }
 

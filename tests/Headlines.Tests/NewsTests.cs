@@ -73,6 +73,14 @@ namespace Headlines.Tests
         }
 
         [Fact]
+        public void MissingArticlePageShowsTheHeadlineAlone()
+        {
+            Categories(0, "sports");
+
+            Assert.Equal("スポーツニュース\r\n 記事の消えた見出し\r\n", PressStart());
+        }
+
+        [Fact]
         public void NothingFetchedShowsNoNewsAndTriesAgainAtTheNextTick()
         {
             Categories(0);
