@@ -30,7 +30,7 @@ namespace Headlines
         {
             this.components = new System.ComponentModel.Container();
             this.TxtReader = new System.Windows.Forms.Timer(this.components);
-            this.temporderTimer = new System.Windows.Forms.Timer(this.components);
+            this.headlineTimer = new System.Windows.Forms.Timer(this.components);
             this.intervalWaitTimer = new System.Windows.Forms.Timer(this.components);
             this.b_Start = new System.Windows.Forms.Button();
             this.txt_News = new System.Windows.Forms.TextBox();
@@ -55,10 +55,10 @@ namespace Headlines
             // 
             this.TxtReader.Tick += new System.EventHandler(this.TxtReader_Tick);
             // 
-            // temporderTimer
+            // headlineTimer
             // 
-            this.temporderTimer.Interval = 10000;
-            this.temporderTimer.Tick += new System.EventHandler(this.temporderTimer_Tick);
+            this.headlineTimer.Interval = 10000;
+            this.headlineTimer.Tick += new System.EventHandler(this.headlineTimer_Tick);
             // 
             // intervalWaitTimer
             // 
@@ -272,7 +272,7 @@ namespace Headlines
         #endregion
 
         private System.Windows.Forms.Timer TxtReader;
-        private System.Windows.Forms.Timer temporderTimer;
+        private System.Windows.Forms.Timer headlineTimer;
         private System.Windows.Forms.Timer intervalWaitTimer;
         private System.Windows.Forms.Button b_Start;
         private System.Windows.Forms.TextBox txt_News;

@@ -256,7 +256,7 @@ namespace Headlines
         //
         // 画面にランダムで表示
         //
-        private void temporderTimer_Tick(object sender, EventArgs e)
+        private void headlineTimer_Tick(object sender, EventArgs e)
         {
             // When the list is used up, the timer stops and every selected category is fetched
             // again. b_Start_Click restarts the timer and shows a headline at once.
@@ -264,7 +264,7 @@ namespace Headlines
             {
                 // This stop must come before the refill, since b_Start_Click restarts the timer and
                 // calls this handler again only when something came back.
-                temporderTimer.Stop();
+                headlineTimer.Stop();
                 b_Start_Click(null, null);
                 return;
             }
@@ -580,15 +580,15 @@ namespace Headlines
             //
             // 画面更新
             //
-            temporderTimer.Interval = 60000;
+            headlineTimer.Interval = 60000;
             // The Designer sets 10000 ms, but this interval overrides it with 60000 ms (one
             // minute) between headlines.
-            temporderTimer.Start();
+            headlineTimer.Start();
             // Shows the first headline straight away instead of waiting a minute. With nothing
             // fetched, the timer tries again at its next tick.
             if (mNewsHeadline.Count > 0)
             {
-                temporderTimer_Tick(null, null);
+                headlineTimer_Tick(null, null);
             }
         }
 

@@ -174,7 +174,7 @@ namespace Headlines.Tests
         // One tick of the timer that shows the next headline each minute.
         protected void Tick()
         {
-            object timer = typeof(MainForm).GetField("temporderTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            object timer = typeof(MainForm).GetField("headlineTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
             typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
         }
 
