@@ -461,19 +461,19 @@ namespace Headlines
             cmb_Reader.SelectedIndex = Program.Current.ReaderMode;
 
             // 自動開始
-            SetCheckAuto(chk_Auto, Program.Current.AutoStart);
+            SetCheckValue(chk_Auto, Program.Current.AutoStart);
 
             // チェックボックス
-            SetCheckAuto(chk_domestic, Program.Current.DomesticEnabled);
+            SetCheckValue(chk_domestic, Program.Current.DomesticEnabled);
             // Setting Checked fires each CheckedChanged handler, which writes the same value back
             // to Program.Current.
-            SetCheckAuto(chk_world, Program.Current.WorldEnabled);
-            SetCheckAuto(chk_economy, Program.Current.EconomyEnabled);
-            SetCheckAuto(chk_entertainment, Program.Current.EntertainmentEnabled);
-            SetCheckAuto(chk_sports, Program.Current.SportsEnabled);
-            SetCheckAuto(chk_computer, Program.Current.ComputerEnabled);
-            SetCheckAuto(chk_science, Program.Current.ScienceEnabled);
-            SetCheckAuto(chk_local, Program.Current.LocalEnabled);
+            SetCheckValue(chk_world, Program.Current.WorldEnabled);
+            SetCheckValue(chk_economy, Program.Current.EconomyEnabled);
+            SetCheckValue(chk_entertainment, Program.Current.EntertainmentEnabled);
+            SetCheckValue(chk_sports, Program.Current.SportsEnabled);
+            SetCheckValue(chk_computer, Program.Current.ComputerEnabled);
+            SetCheckValue(chk_science, Program.Current.ScienceEnabled);
+            SetCheckValue(chk_local, Program.Current.LocalEnabled);
 
             // The first-run prompt is asked only once. firstRun is set to 1 below and saved to the
             // registry on exit.
@@ -502,7 +502,7 @@ namespace Headlines
         {
             // Auto start disables the Start button, because fetching then begins on its own at
             // load.
-            Program.Current.AutoStart = GetCheckAuto(chk_Auto);
+            Program.Current.AutoStart = GetCheckValue(chk_Auto);
 
             if (Program.Current.AutoStart == 1)
             {
@@ -527,7 +527,7 @@ namespace Headlines
         //
         // チェック状態
         //
-        int GetCheckAuto(CheckBox chk)
+        int GetCheckValue(CheckBox chk)
         {
             // Settings store booleans as 1 or 0 ints, because they are saved as registry DWORDs.
             if (chk.Checked == true)
@@ -541,7 +541,7 @@ namespace Headlines
         //
         // チェック状態
         //
-        void SetCheckAuto(CheckBox chk, int data)
+        void SetCheckValue(CheckBox chk, int data)
         {
             // Any value other than 1 clears the box.
             if (data == 1)
@@ -597,7 +597,7 @@ namespace Headlines
         //
         private void chk_domestic_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.DomesticEnabled = GetCheckAuto(chk_domestic);
+            Program.Current.DomesticEnabled = GetCheckValue(chk_domestic);
         }
 
         //
@@ -605,7 +605,7 @@ namespace Headlines
         //
         private void chk_world_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.WorldEnabled = GetCheckAuto(chk_world);
+            Program.Current.WorldEnabled = GetCheckValue(chk_world);
         }
 
         //
@@ -613,7 +613,7 @@ namespace Headlines
         //
         private void chk_economy_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.EconomyEnabled = GetCheckAuto(chk_economy);
+            Program.Current.EconomyEnabled = GetCheckValue(chk_economy);
         }
 
         //
@@ -621,7 +621,7 @@ namespace Headlines
         //
         private void chk_entertainment_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.EntertainmentEnabled = GetCheckAuto(chk_entertainment);
+            Program.Current.EntertainmentEnabled = GetCheckValue(chk_entertainment);
         }
 
         //
@@ -629,7 +629,7 @@ namespace Headlines
         //
         private void chk_sports_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.SportsEnabled = GetCheckAuto(chk_sports);
+            Program.Current.SportsEnabled = GetCheckValue(chk_sports);
         }
 
         //
@@ -637,7 +637,7 @@ namespace Headlines
         //
         private void chk_computer_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.ComputerEnabled = GetCheckAuto(chk_computer);
+            Program.Current.ComputerEnabled = GetCheckValue(chk_computer);
         }
 
         //
@@ -645,7 +645,7 @@ namespace Headlines
         //
         private void chk_science_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.ScienceEnabled = GetCheckAuto(chk_science);
+            Program.Current.ScienceEnabled = GetCheckValue(chk_science);
         }
 
         //
@@ -653,7 +653,7 @@ namespace Headlines
         //
         private void chk_local_CheckedChanged(object sender, EventArgs e)
         {
-            Program.Current.LocalEnabled = GetCheckAuto(chk_local);
+            Program.Current.LocalEnabled = GetCheckValue(chk_local);
         }
 
         //
