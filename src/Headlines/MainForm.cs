@@ -28,7 +28,7 @@ namespace Headlines
         List<string> mNewsCategory;
 
         /// <summary>
-        /// One parsed headline. Category holds the display label from categoryChar, not the URL
+        /// One parsed headline. Category holds the display label from categoryLabel, not the URL
         /// key.
         /// </summary>
         struct Headline
@@ -115,7 +115,7 @@ namespace Headlines
         //
         // カテゴリの文字変換
         //
-        String categoryChar(string key)
+        String categoryLabel(string key)
         {
             // Maps a category key to its Japanese label for display and speech. An unknown key
             // gives an empty label, so the header line then starts with just "ニュース".
@@ -574,7 +574,7 @@ namespace Headlines
             for (int i = 0; i < mNewsCategory.Count; i++)
             {
                 // ヘッドラインを読み込み
-                ReadXmlData(NewsUrl + mNewsCategory[i], categoryChar(mNewsCategory[i]));
+                ReadXmlData(NewsUrl + mNewsCategory[i], categoryLabel(mNewsCategory[i]));
             }
 
             //
