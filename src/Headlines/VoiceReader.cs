@@ -309,11 +309,11 @@ namespace Headlines
                 // Async means the call returns immediately. Purge cuts off any text still being
                 // spoken. IsNotXML keeps SAPI from parsing the text as markup, so characters such
                 // as "<" or "&" in a headline are spoken as they stand.
-                const SpeechVoiceSpeakFlags SVSFlagsAsync = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsNotXML;
+                const SpeechVoiceSpeakFlags speakFlags = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsNotXML;
 
                 try
                 {
-                    mSpeech.Speak(str, SVSFlagsAsync);
+                    mSpeech.Speak(str, speakFlags);
                 }
                 catch (Exception err)
                 {
@@ -391,9 +391,9 @@ namespace Headlines
             {
                 try
                 {
-                    const SpeechVoiceSpeakFlags SVSFlagsAsync = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsXML;
+                    const SpeechVoiceSpeakFlags speakFlags = SpeechVoiceSpeakFlags.SVSFlagsAsync | SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak | SpeechVoiceSpeakFlags.SVSFIsXML;
                     // Speaking an empty string with the purge flag cancels whatever is queued.
-                    mSpeech.Speak("", SVSFlagsAsync);
+                    mSpeech.Speak("", speakFlags);
                 }
                 catch
                 {
