@@ -167,9 +167,9 @@ namespace Headlines
                     SpObjectToken voice = objVoices.Item(i);
                     // The last voice whose Id contains "ja-JP" wins. If none matches, the default
                     // voice is kept.
-                    if ((voice.Id.IndexOf("ja-JP") >= 0))
+                    if (voice.Id.IndexOf("ja-JP") >= 0)
                     {
-                        mSpeech.Voice = (objVoices.Item(i));
+                        mSpeech.Voice = voice;
                     }
                 }
 
